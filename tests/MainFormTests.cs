@@ -1,0 +1,37 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PRINOLIA
+{
+    public class MainFormTests
+    {
+        [Fact]
+        public void StartsWithDefaultsAndDeviceActionsDisabled()
+        {
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal("RS-485 HUB Config Tool-v1.1-En", form.Text);
+                foreach (string group in new[] { "M1", "M2", "M3", "M4", "S1" })
+                {
+                    Assert.Equal("9600", form.Controls.Find("cbx" + group + "Band", true)[0].Text);
+                    Assert.Equal("8 bits", form.Controls.Find("cbx" + group + "Length", true)[0].Text);
+                    Assert.Equal("NONE", form.Controls.Find("cbx" + group + "Parity", true)[0].Text);
+                    Assert.Equal("1", form.Controls.Find("cbx" + group + "Stop", true)[0].Text);
+                }
+                foreach (string timeout in new[] { "tbxM1Timeout", "tbxM2Timeout", "tbxM3Timeout", "tbxM4Timeout" })
+                {
+                    Assert.Equal("1000", form.Controls.Find(timeout, true)[0].Text);
+                }
+                Assert.Equal("No Operation", ((StatusStrip)form.Controls.Find("statusStrip1", true)[0]).Items["tspInfo"].Text);
+                foreach (string button in new[] { "btnRead", "btnWrite", "btnReadVersion", "btnReset" })
+                {
+                    Assert.False(form.Controls.Find(button, true)[0].Enabled);
+                }
+                Assert.Equal(Color.Black, form.Controls.Find("labelConnectLight", true)[0].ForeColor);
+            }
+        }
+    }
+}
