@@ -193,12 +193,12 @@ namespace PRINOLIA
             // (baud, data bits, parity, stop bits) in the order M1, M2, M3, M4, S1. Bytes 20-27
             // are the four timeouts, M1 to M4, two bytes each, high byte first.
             byte[] param = new byte[28];
-            // Convert.ToUInt16 throws on empty or non-digit text and on values above 65535. The
-            // text boxes allow five digits, so 99999 can reach this call.
-            UInt16 M1Timeout = Convert.ToUInt16(tbxM1Timeout.Text);
-            UInt16 M2Timeout = Convert.ToUInt16(tbxM2Timeout.Text);
-            UInt16 M3Timeout = Convert.ToUInt16(tbxM3Timeout.Text);
-            UInt16 M4Timeout = Convert.ToUInt16(tbxM4Timeout.Text);
+            // Convert.ToUInt32 throws on empty or non-digit text. It holds all five digits that the
+            // text boxes allow, so 99999 reaches the range check below.
+            UInt32 M1Timeout = Convert.ToUInt32(tbxM1Timeout.Text);
+            UInt32 M2Timeout = Convert.ToUInt32(tbxM2Timeout.Text);
+            UInt32 M3Timeout = Convert.ToUInt32(tbxM3Timeout.Text);
+            UInt32 M4Timeout = Convert.ToUInt32(tbxM4Timeout.Text);
             
             // The upper limit 50000 matches the "ms(0-50000)" labels. The send is abandoned on the
             // first out-of-range timeout, so nothing partial is written.
@@ -362,7 +362,7 @@ namespace PRINOLIA
                     btnReadVersion.Enabled = true;
                 }));
             }
-            else if (result == CmdResult.CMD_RESULT_FAILED)
+            else
             {
                 UpdateInfo(InfoType.INFO_TYPE_ERROR, "Connection Failed");
                 labelConnectLight.ForeColor = System.Drawing.Color.Black;
@@ -407,12 +407,12 @@ namespace PRINOLIA
         }
 
         /// <summary>
-        /// Only CMD_RESULT_FAILED stops here; any other result is decoded as a 28-byte block. Each
+        /// Any result other than SUCCESS stops here; a SUCCESS is decoded as a 28-byte block. Each
         /// index must lie inside its combo's item list, or setting SelectedIndex throws.
         /// </summary>
         private void OnReadParams(CmdResult result, object data)
         {
-            if (result == CmdResult.CMD_RESULT_FAILED)
+            if (result != CmdResult.CMD_RESULT_SUCCESS)
             {
                 UpdateInfo(InfoType.INFO_TYPE_ERROR, "Failed to read configuration parameters");
                 return;
@@ -819,6 +819,7 @@ namespace PRINOLIA
             this.tbxM4Timeout.Size = new System.Drawing.Size(65, 21);
             this.tbxM4Timeout.TabIndex = 23;
             this.tbxM4Timeout.Text = "1";
+            this.tbxM4Timeout.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbxTimeout_KeyPress);
             // 
             // label27
             // 
@@ -837,6 +838,7 @@ namespace PRINOLIA
             this.tbxM3Timeout.Size = new System.Drawing.Size(65, 21);
             this.tbxM3Timeout.TabIndex = 21;
             this.tbxM3Timeout.Text = "1";
+            this.tbxM3Timeout.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbxTimeout_KeyPress);
             // 
             // label28
             // 
@@ -873,6 +875,7 @@ namespace PRINOLIA
             this.tbxM2Timeout.Size = new System.Drawing.Size(65, 21);
             this.tbxM2Timeout.TabIndex = 17;
             this.tbxM2Timeout.Text = "1";
+            this.tbxM2Timeout.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbxTimeout_KeyPress);
             // 
             // label1
             // 

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -31,6 +32,26 @@ namespace PRINOLIA
                     Assert.False(form.Controls.Find(button, true)[0].Enabled);
                 }
                 Assert.Equal(Color.Black, form.Controls.Find("labelConnectLight", true)[0].ForeColor);
+            }
+        }
+
+        [Fact]
+        public void TimeoutBoxesTakeDigitsOnly()
+        {
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                TextBox box = (TextBox)form.Controls.Find("tbxM2Timeout", true)[0];
+                box.Text = "";
+                box.Focus();
+                // With no window manager under Xvfb, the form becomes the active window, the one
+                // that SendKeys types into, only when it holds the X input focus.
+                Process.Start("xdotool", "windowfocus --sync " + form.Handle).WaitForExit();
+                Application.DoEvents();
+                SendKeys.SendWait("a7");
+                Application.DoEvents();
+                Assert.Equal("7", box.Text);
             }
         }
     }
