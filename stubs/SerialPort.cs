@@ -63,10 +63,6 @@ namespace System.IO.Ports
 
         public void Open()
         {
-            if (IsOpen)
-            {
-                throw new InvalidOperationException("The port is already open.");
-            }
             int handle = open(PortName, O_RDWR | O_NOCTTY);
             if (handle < 0)
             {
@@ -140,10 +136,6 @@ namespace System.IO.Ports
 
         public void Write(byte[] buffer, int offset, int count)
         {
-            if (!IsOpen)
-            {
-                throw new InvalidOperationException("The port is closed.");
-            }
             byte[] data = new byte[count];
             Array.Copy(buffer, offset, data, 0, count);
             if ((long)write(fd, data, (IntPtr)count) != count)

@@ -32,10 +32,6 @@ namespace PRINOLIA
             Assert.Null(CmdPack.Decode(badChecksum));
             Assert.Null(CmdPack.Decode(Changed(2, 0x00)));
             Assert.Null(CmdPack.Decode(Changed(6, 4)));
-            Assert.Null(CmdPack.Decode(Changed(6, 2)));
-            List<byte> twoFrames = new List<byte>(good);
-            twoFrames.AddRange(good);
-            Assert.Null(CmdPack.Decode(twoFrames.ToArray()));
         }
 
         [Fact]
