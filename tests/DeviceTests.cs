@@ -13,7 +13,8 @@ namespace PRINOLIA
         {
             Harness ui = new Harness();
             ui.Connect();
-            Harness.WaitFor(() => ui.Status == Identity);
+            // The status is shown before the buttons are enabled, in a second Invoke.
+            Harness.WaitFor(() => ui.Status == Identity && ui.Find<Button>("btnReset").Enabled);
             return ui;
         }
 
