@@ -33,6 +33,32 @@ namespace PRINOLIA
         }
 
         [Fact]
+        public void PortThatCannotOpenShowsAnErrorAndStaysClosed()
+        {
+            using (Harness ui = new Harness())
+            {
+                ui.Find<ComboBox>("cbxComName").Text = "/dev/nosuch";
+                Assert.True(ui.ClickThroughErrorBox("btnConnect"));
+                Assert.Equal("Connect Device", ui.Find<Button>("btnConnect").Text);
+                foreach (string button in new[] { "btnRead", "btnWrite", "btnReadVersion", "btnReset" })
+                {
+                    Assert.False(ui.Find<Button>(button).Enabled);
+                }
+            }
+        }
+
+        [Fact]
+        public void TimeoutAbove65535ShowsAnErrorAndWritesNothing()
+        {
+            using (Harness ui = Connected())
+            {
+                ui.Find<TextBox>("tbxM1Timeout").Text = "70000";
+                Assert.True(ui.ClickThroughErrorBox("btnWrite"));
+                Assert.Equal(Identity, ui.Status);
+            }
+        }
+
+        [Fact]
         public void DisconnectClosesThePortAndDisablesTheActions()
         {
             using (Harness ui = Connected())

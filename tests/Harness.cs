@@ -67,6 +67,30 @@ namespace PRINOLIA
             WaitFor(() => Status == status);
         }
 
+        /// <summary>
+        /// Clicks the button and closes the "Error" box that it shows; true when the box was
+        /// shown. The closing action is queued before the click and runs in the box's modal loop.
+        /// </summary>
+        public bool ClickThroughErrorBox(string button)
+        {
+            bool shown = false;
+            form.BeginInvoke(new Action(() =>
+            {
+                foreach (Form other in Application.OpenForms)
+                {
+                    if (other != form && other.Text == "Error")
+                    {
+                        shown = true;
+                        other.Close();
+                        return;
+                    }
+                }
+            }));
+            Click(button);
+            Application.DoEvents();
+            return shown;
+        }
+
         public static void WaitFor(Func<bool> done)
         {
             DateTime deadline = DateTime.Now.AddSeconds(5);
@@ -82,7 +106,9 @@ namespace PRINOLIA
         {
             if (Find<Button>("btnConnect").Text == "Disconnect")
             {
-                Click("btnConnect");
+                // Through the box too: a test that failed with the port closed and the button
+                // left at "Disconnect" would otherwise hang here, the click showing the box.
+                ClickThroughErrorBox("btnConnect");
             }
             form.Dispose();
             socat.Kill();

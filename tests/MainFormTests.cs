@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -32,6 +33,20 @@ namespace PRINOLIA
                     Assert.False(form.Controls.Find(button, true)[0].Enabled);
                 }
                 Assert.Equal(Color.Black, form.Controls.Find("labelConnectLight", true)[0].ForeColor);
+            }
+        }
+
+        [Fact]
+        public void PortListIsRebuiltOnDropDown()
+        {
+            using (Harness ui = new Harness())
+            {
+                ComboBox ports = ui.Find<ComboBox>("cbxComName");
+                ports.Items.Add("/dev/stale");
+                ports.DroppedDown = true;
+                Application.DoEvents();
+                ports.DroppedDown = false;
+                Assert.Equal(AppUart.GetUartNames(), ports.Items.Cast<string>());
             }
         }
 
