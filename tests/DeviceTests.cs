@@ -25,7 +25,7 @@ namespace PRINOLIA
             {
                 Assert.Equal(Color.Red, ui.Find<Label>("labelConnectLight").ForeColor);
                 Assert.Equal("Disconnect", ui.Find<Button>("btnConnect").Text);
-                foreach (string button in new[] { "btnRead", "btnWrite", "btnReadVersion", "btnReset" })
+                foreach (string button in Harness.Actions)
                 {
                     Assert.True(ui.Find<Button>(button).Enabled);
                 }
@@ -40,7 +40,7 @@ namespace PRINOLIA
                 ui.Find<ComboBox>("cbxComName").Text = "/dev/nosuch";
                 Assert.True(ui.ClickThroughErrorBox("btnConnect"));
                 Assert.Equal("Connect Device", ui.Find<Button>("btnConnect").Text);
-                foreach (string button in new[] { "btnRead", "btnWrite", "btnReadVersion", "btnReset" })
+                foreach (string button in Harness.Actions)
                 {
                     Assert.False(ui.Find<Button>(button).Enabled);
                 }

@@ -16,6 +16,9 @@ namespace PRINOLIA
     /// </summary>
     sealed class Harness : IDisposable
     {
+        /// <summary>The four buttons that act on a connected hub.</summary>
+        public static readonly string[] Actions = { "btnRead", "btnWrite", "btnReadVersion", "btnReset" };
+
         public readonly MainForm form = new MainForm();
         public readonly string port = "/tmp/ttyTEST-" + Guid.NewGuid().ToString("N");
         public readonly string hubEnd;

@@ -28,7 +28,7 @@ namespace PRINOLIA
                     Assert.Equal("1000", form.Controls.Find(timeout, true)[0].Text);
                 }
                 Assert.Equal("No Operation", ((StatusStrip)form.Controls.Find("statusStrip1", true)[0]).Items["tspInfo"].Text);
-                foreach (string button in new[] { "btnRead", "btnWrite", "btnReadVersion", "btnReset" })
+                foreach (string button in Harness.Actions)
                 {
                     Assert.False(form.Controls.Find(button, true)[0].Enabled);
                 }
