@@ -193,19 +193,17 @@ namespace PRINOLIA
             // (baud, data bits, parity, stop bits) in the order M1, M2, M3, M4, S1. Bytes 20-27
             // are the four timeouts, M1 to M4, two bytes each, high byte first.
             byte[] param = new byte[28];
-            // Convert.ToUInt32 throws on empty or non-digit text. It holds all five digits that the
-            // text boxes allow, so 99999 reaches the range check below.
-            UInt32 M1Timeout = Convert.ToUInt32(tbxM1Timeout.Text);
-            UInt32 M2Timeout = Convert.ToUInt32(tbxM2Timeout.Text);
-            UInt32 M3Timeout = Convert.ToUInt32(tbxM3Timeout.Text);
-            UInt32 M4Timeout = Convert.ToUInt32(tbxM4Timeout.Text);
+            // A cleared box, or other text that UInt32.TryParse rejects, gets the same error as an
+            // out-of-range value. UInt32 holds all five digits that the text boxes allow, so 99999
+            // reaches the range check below.
+            UInt32 M1Timeout, M2Timeout, M3Timeout, M4Timeout;
             
             // The upper limit 50000 matches the "ms(0-50000)" labels. The send is abandoned on the
-            // first out-of-range timeout, so nothing partial is written.
-            if (M1Timeout > 50000) { MessageBox.Show(this, "M1 timeout parameter must be 0-50000", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
-            if (M2Timeout > 50000) { MessageBox.Show(this, "M2 timeout parameter must be 0-50000", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
-            if (M3Timeout > 50000) { MessageBox.Show(this, "M3 timeout parameter must be 0-50000", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
-            if (M4Timeout > 50000) { MessageBox.Show(this, "M4 timeout parameter must be 0-50000", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
+            // first missing or out-of-range timeout, so nothing partial is written.
+            if (!UInt32.TryParse(tbxM1Timeout.Text, out M1Timeout) || M1Timeout > 50000) { MessageBox.Show(this, "M1 timeout parameter must be 0-50000", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
+            if (!UInt32.TryParse(tbxM2Timeout.Text, out M2Timeout) || M2Timeout > 50000) { MessageBox.Show(this, "M2 timeout parameter must be 0-50000", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
+            if (!UInt32.TryParse(tbxM3Timeout.Text, out M3Timeout) || M3Timeout > 50000) { MessageBox.Show(this, "M3 timeout parameter must be 0-50000", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
+            if (!UInt32.TryParse(tbxM4Timeout.Text, out M4Timeout) || M4Timeout > 50000) { MessageBox.Show(this, "M4 timeout parameter must be 0-50000", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
             
             // The combo SelectedIndex is sent as the code, so the order of the item lists is the
             // wire encoding. For example, baud index 3 is "9600" and data-bits index 1 is "8
@@ -342,7 +340,7 @@ namespace PRINOLIA
                 if (data[0] != 4)
                 {
                     UpdateInfo(InfoType.INFO_TYPE_ERROR, "Connection Failed");
-                    labelConnectLight.ForeColor = System.Drawing.Color.Black;
+                    this.Invoke(new Action(() => labelConnectLight.ForeColor = System.Drawing.Color.Black));
                     return;
                 }
 
@@ -365,7 +363,7 @@ namespace PRINOLIA
             else
             {
                 UpdateInfo(InfoType.INFO_TYPE_ERROR, "Connection Failed");
-                labelConnectLight.ForeColor = System.Drawing.Color.Black;
+                this.Invoke(new Action(() => labelConnectLight.ForeColor = System.Drawing.Color.Black));
             }
         }
 
@@ -382,7 +380,7 @@ namespace PRINOLIA
                 if (data[0] != 4)
                 {
                     UpdateInfo(InfoType.INFO_TYPE_ERROR, "Connection Failed");
-                    labelConnectLight.ForeColor = System.Drawing.Color.Black;
+                    this.Invoke(new Action(() => labelConnectLight.ForeColor = System.Drawing.Color.Black));
                     return;
                 }
 

@@ -48,13 +48,16 @@ namespace PRINOLIA
         }
 
         [Fact]
-        public void TimeoutAbove65535ShowsAnErrorAndWritesNothing()
+        public void TimeoutAbove65535OrEmptyShowsAnErrorAndWritesNothing()
         {
             using (Harness ui = Connected())
             {
-                ui.Find<TextBox>("tbxM1Timeout").Text = "70000";
-                Assert.True(ui.ClickThroughErrorBox("btnWrite"));
-                Assert.Equal(Identity, ui.Status);
+                foreach (string timeout in new[] { "70000", "" })
+                {
+                    ui.Find<TextBox>("tbxM1Timeout").Text = timeout;
+                    Assert.True(ui.ClickThroughErrorBox("btnWrite"));
+                    Assert.Equal(Identity, ui.Status);
+                }
             }
         }
 
