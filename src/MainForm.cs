@@ -348,7 +348,7 @@ namespace PRINOLIA
                 string sn = string.Format("{0:x2}{1:x2}{2:x2}{3:x2}",
                     data[5], data[6], data[7], data[8]);
                 string tip = "设备：" + "NORTERO41-" + sn + " | 固件版本号：" + version;
-                UpdateInfo(MainForm.InfoType.INFO_TYPE_SUCCESS, tip);
+                UpdateInfo(InfoType.INFO_TYPE_SUCCESS, tip);
                 // The action buttons are enabled only after a connect reply that passes the
                 // data[0] check.
                 this.Invoke(new Action(() =>
